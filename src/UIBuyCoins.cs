@@ -47,7 +47,6 @@ public class UIBuyCoins : MonoBehaviour {
 	}
 	//刷新金币数目的ui显示
 	void refreshGoldLabel(int num){
-		Gameinfo.m_gameinfo.SaveMoney(num);
 		UILabel label = UIEvent.m_UIevent.UI_arr[2].transform.Find("Sprite_Gold/Label_GoldNum").GetComponent<UILabel>();
 		label.text = string.Empty + Gameinfo.m_gameinfo.LoadMoney();
 	}

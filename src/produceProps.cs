@@ -383,6 +383,7 @@ public class produceProps : MonoBehaviour {
 					break;
 				}
 				int id = Random.Range(0,2);
+				Instantiate(oneBarrierPrefabs[id],new Vector3(roadOneCount,0,player.position.z + 80),Quaternion.Euler(0, 180, 0));
 			}
 			barrierCount++;
 		}
