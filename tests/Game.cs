@@ -46,10 +46,17 @@ public abstract class Game
 		Host.Run(Host.frameTime);
 	}
 
-	/// <summary>Runs this many physics steps.</summary>
+	class StepCounter : MonoBehaviour
+	{
+		public static int steps;
+		void FixedUpdate() { steps++; }
+	}
+
+	/// <summary>Runs frames until this many physics steps have passed.</summary>
 	protected static void Steps(int count)
 	{
-		Host.Run(0.02f * count);
+		if (Find("StepCounter") == null) new GameObject("StepCounter").AddComponent<StepCounter>();
+		for (int end = StepCounter.steps + count; StepCounter.steps < end; ) Host.Run(Host.frameTime);
 	}
 
 	protected static GameObject Spawn(GameObject prefab, float x, float z)

@@ -174,4 +174,134 @@ public class RunTests : Game
 		Assert.False(control._IsSuperDeceleration);
 		Assert.Equal("19, 20", Earned);
 	}
+
+	[Fact]
+	public void RoadIsLaidStretchByStretchWithCoinsAndFog()
+	{
+		StartRun();
+		OBJBuild road = OBJBuild.m_roadbuild;
+		RoadBoth both = RoadBoth.m_roadboth;
+		Assert.Equal(0f, road.roadArr_main[both._road_one_index].position.z);
+		Assert.Equal(1000f, road.road500M[both._road_500_index].position.z);
+		Assert.Equal(1500f, road.roadArr_assistant[both._road_two_index].position.z);
+		Assert.Equal(2, Count("goldroot"));
+		MoveCar(500);
+		Steps(2);
+		Assert.Equal(2, both._bothTimes);
+		Assert.Equal(2500f, road.roadArr_main[both._road_one_index].position.z);
+		Assert.Equal(4, Count("goldroot"));
+		Host.Run(24.8f);
+		Assert.False(Hud.fogUI.activeSelf);
+		Host.Run(14.4f);
+		Assert.True(Hud.fogUI.activeSelf);
+		Host.Run(20.1f);
+		Assert.False(Hud.fogUI.activeSelf);
+		Assert.False(JoyEvent.UseFogLight);
+
+		both.ResetCarPos();
+		Assert.All(road.roadArr_main, piece => Assert.Equal(5000f, piece.position.x));
+		Assert.All(road.road500M, piece => Assert.Equal(5000f, piece.position.x));
+		Assert.Equal(0, both._bothTimes);
+	}
+
+	[Fact]
+	public void PropsAppearOnScheduleAndGoWhenFarBehind()
+	{
+		StartRun();
+		MoveCar(500);
+		Steps(2);
+		MoveCar(2600);
+		Steps(1);
+		Assert.Equal(2, Count(PropTags));
+		GameObject barrier = System.Array.Find(GameObject.FindGameObjectsWithTag("policeBarrier"), b => b.transform.position.z == 2680);
+		Assert.Equal(180f, barrier.transform.eulerAngles.y, 3);
+		Assert.True(barrier.GetComponent<BoxCollider>().enabled);
+
+		Spawn(Props.slowDownPrefabs[0], 0, 2400);
+		produceAICar.getInstance().specailLocation = 2;
+		Steps(2);
+		Assert.Equal(0, produceAICar.getInstance().specailLocation);
+		Assert.Equal(0, Count("slowDownArea") - System.Array.FindAll(GameObject.FindGameObjectsWithTag("slowDownArea"), p => p.transform.position.z > 2600).Length);
+
+		Props.destroyAll();
+		Host.Run(Host.frameTime);
+		Assert.Equal(0, Count(PropTags));
+		Props.InitializationData();
+		Steps(1);
+		Assert.Equal(2, Count(PropTags));
+	}
+
+	[Fact]
+	public void HittingAnObstacleEndsTheRunAndClearsTheRoad()
+	{
+		StartRun();
+		Spawn(AICars[0], 5, 100);
+		Spawn(Props.speedUpPrefabs[0], -5, 100);
+		GameObject obstacle = Spawn(Props.obstaclePrefabs[0], 0, 3);
+		Steps(2);
+		Assert.True(Is(GameState._currentState.Dead));
+		Assert.Equal("12", Earned);
+		Assert.True(obstacle == null);
+		Assert.Equal(0, Count("AI"));
+		Assert.Equal(0, Count(PropTags));
+	}
+
+	[Fact]
+	public void CrashOffersARevivePanelThatYesRevivesAndNoCloses()
+	{
+		StartRun();
+		UIBuyCoins shop = Find("UI Root").GetComponent<UIBuyCoins>();
+		shop.button_PayProps();
+		ImpactEvent.m_impactevent.Triggervent(false);
+		Host.Run(1.9f);
+		Assert.Null(Find("Panel_Resurrection"));
+		Host.Run(0.2f);
+		Assert.NotNull(Find("Panel_Resurrection"));
+		shop.button_Panel_Resurrection_YES();
+		Host.Run(Host.frameTime);
+		Assert.Null(Find("Panel_Resurrection"));
+		Assert.True(Is(GameState._currentState.GameStart));
+		Assert.Equal(0, Gameinfo.m_gameinfo.Load_joynum(2));
+		Assert.Equal("0", Hud.reviveNumLabel.text);
+		Assert.Equal("7", Earned);
+		Assert.False(Car.GetComponent<Rigidbody>().isKinematic);
+		Assert.Equal(3, Count("AI"));
+		Assert.Equal(2, Count("goldroot"));
+
+		ImpactEvent.m_impactevent.Triggervent(false);
+		Host.Run(2.1f);
+		shop.button_Panel_Resurrection_NO();
+		Host.Run(3f);
+		Assert.Null(Find("Panel_Resurrection"));
+		Assert.True(Is(GameState._currentState.Dead));
+	}
+
+	[Fact]
+	public void ShieldFogAndMagnetRunOutOnTheirTimers()
+	{
+		StartRun();
+		JoyEvent joy = JoyEvent.m_joyevent;
+		GameObject shield = Car.GetComponent<CarControl>()._sheild;
+		JoyEvent.UseSheild = true;
+		JoyEvent.UseFogLight = true;
+		JoyEvent.isadd = true;
+		Host.Run(10f);
+		Assert.True(shield.activeSelf);
+		Assert.InRange(joy.Get_ShieldTime(15), 4.9f, 5.1f);
+		Assert.InRange(joy.GetMagnet_time(15), 4.9f, 5.1f);
+		Host.Run(5.1f);
+		Assert.False(shield.activeSelf);
+		Assert.False(JoyEvent.UseSheild);
+		Assert.True(Hud.fogUI.activeSelf);
+		Host.Run(5f);
+		Assert.False(Hud.fogUI.activeSelf);
+		Assert.False(JoyEvent.UseFogLight);
+
+		JoyEvent.UseSheild = JoyEvent.isadd = true;
+		Host.Run(1f);
+		joy.Reset();
+		Assert.False(JoyEvent.UseSheild || JoyEvent.isadd);
+		Assert.False(shield.activeSelf);
+		Assert.Equal(15f, joy.GetMagnet_time(15));
+	}
 }
