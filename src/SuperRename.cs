@@ -15,6 +15,7 @@ public class SuperRename : MonoBehaviour {
     {
         if(isstart)
         {
+            isstart = false;
             StartCoroutine(Rename());
         }
     }

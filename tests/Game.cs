@@ -7,11 +7,17 @@ using Xunit;
 /// <summary>
 /// Each test starts from an empty scene, empty saved data and the game's statics at rest.
 /// </summary>
-public abstract class Game
+public abstract class Game : IDisposable
 {
 	protected Game()
 	{
 		Fresh(1);
+	}
+
+	/// <summary>An exception that a script threw in the loop fails the test.</summary>
+	public void Dispose()
+	{
+		Assert.Empty(Host.Errors);
 	}
 
 	protected static void Fresh(int seed)
