@@ -37,7 +37,7 @@ public static class Program
 
 	public static int Main()
 	{
-		Host.Reset(7);
+		Host.Reset(3);
 		Host.RegisterLevel("load", Scenes.Load);
 		Scenes.Splash();
 		Say("splash");
@@ -47,27 +47,31 @@ public static class Program
 		start.click();
 		Say("tap at once: too early");
 		UIBuyCoins shop = GameObject.Find("UI Root").GetComponent<UIBuyCoins>();
-		shop.button_shopPackage();
-		shop.button_PayProps();
-		Say("bought all props");
+		for (int i = 0; i < 3; i++)
+		{
+			shop.button_shopPackage();
+			shop.button_PayProps();
+		}
+		Say("bought props 3 times");
 		Run(3.5f);
 		start.click();
 		Say("tap: run starts");
 		Host.SetAxis("Vertical", 1f);
-		for (int i = 0; i < 60 && GameState.m_currentState == GameState._currentState.GameStart; i++)
+		for (int life = 0; ; life++)
 		{
-			Run(1f);
-			Say("driving");
+			for (int i = 0; i < 60 && GameState.m_currentState == GameState._currentState.GameStart; i++)
+			{
+				Run(1f);
+				Say("driving");
+			}
+			Run(2.5f);
+			Say(GameObject.Find("Panel_Resurrection") != null ? "revive offered" : "no revive panel");
+			if (life == 3) break;
+			shop.button_Panel_Resurrection_YES();
+			Say("tap revive");
 		}
-		Run(2.5f);
-		Say(GameObject.Find("Panel_Resurrection") != null ? "revive offered" : "no revive panel");
-		shop.button_Panel_Resurrection_YES();
-		Say("tap revive");
-		for (int i = 0; i < 10; i++)
-		{
-			Run(1f);
-			Say("driving on");
-		}
+		shop.button_Panel_Resurrection_NO();
+		Say("tap no: the run is over");
 		foreach (string error in Host.Errors) Console.WriteLine("error: " + error);
 		return Host.Errors.Count == 0 ? 0 : 1;
 	}
