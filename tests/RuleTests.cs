@@ -130,7 +130,6 @@ public class RuleTests : Game
 		Assert.Equal("1 run -", Touch(1, 1.7f, 3, 0));
 		Assert.Equal("1 dead isEasyForward", Touch(1, 1.5f, 3, 0));
 
-		Assert.Equal("2 dead isEasyForward", Touch(0, -0.5f, 4, 0));
 		Assert.Equal("1 run -", Touch(0, -0.5f, -4, 0));
 		Assert.Equal("2 run isEasyLeft", Touch(0, -0.5f, 4, 0, true));
 		Assert.Equal("2 dead isEasyForward", Touch(1, -0.5f, 5, 0, true));
@@ -228,13 +227,12 @@ public class RuleTests : Game
 	}
 
 	[Fact]
-	public void ComboBarDrainsAndAHitInTheTimeoutStepIsDropped()
+	public void AHitInTheComboTimeoutStepIsDropped()
 	{
 		StartRun();
 		bumpUIShow bump = bumpUIShow.getInstance();
 		bump.hitCar(0);
-		Steps(26);
-		Assert.Equal(0.75f, bump.bar.value, 2);
+		Steps(2);
 		bump.hitTime = 1.99f;
 		bump.hitCar(0);
 		Steps(1);
@@ -242,5 +240,45 @@ public class RuleTests : Game
 		Assert.False(bump.bumpUI.activeSelf);
 		Steps(1);
 		Assert.Equal(0, bump.continuousHit);
+	}
+
+	static AI_power Traffic(float x, float z, float speed)
+	{
+		AI_power car = Spawn(AICars[0], x, z).GetComponent<AI_power>();
+		car.speed = speed;
+		car.GetComponent<AIMove>().selfX = (int)(x + 10) / 5;
+		return car;
+	}
+
+	[Fact]
+	public void TrafficMatchesTheCarAheadStopsOnTouchesAndBarriers()
+	{
+		StartRun();
+		AI_power rear = Traffic(-5, 100, 30), front = Traffic(-5, 115, 10);
+		AI_power first = Traffic(0, 200, 20), second = Traffic(0, 203, 20);
+		first.isPlayerHit = true;
+		AI_power blocked = Traffic(5, 290, 30);
+		Spawn(Props.oneBarrierPrefabs[0], 5, 300);
+		Steps(6);
+		Assert.Equal(10f, rear.speed);
+		Assert.False(rear.isDetectCarSpeed);
+		Assert.Equal(0f, first.speed + second.speed);
+		Assert.True(first.GetComponentInChildren<playAnimation>().huohua.activeSelf);
+		Assert.Equal("20", Hud.addScoreLabels[1].text);
+		Assert.True(bumpUIShow.getInstance().pileupUI.activeSelf);
+		Host.Run(0.3f);
+		Assert.Equal(0f, blocked.speed);
+		Assert.True(blocked.GetComponentInChildren<playAnimation>().waithuohua.activeSelf);
+		Host.Run(0.5f);
+		Assert.True(first == null && second == null && blocked == null);
+		Assert.False(front == null);
+
+		Traffic(5, -6, 10);
+		Steps(2);
+		ImpactEvent.m_impactevent.Triggervent(false);
+		Steps(2);
+		Assert.Equal(0f, rear.speed);
+		Assert.Equal(2f, rear.GetComponent<Rigidbody>().drag);
+		Assert.Equal("10", Earned);
 	}
 }

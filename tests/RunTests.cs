@@ -221,7 +221,7 @@ public class RunTests : Game
 		produceAICar.getInstance().specailLocation = 2;
 		Steps(2);
 		Assert.Equal(0, produceAICar.getInstance().specailLocation);
-		Assert.Equal(0, Count("slowDownArea") - System.Array.FindAll(GameObject.FindGameObjectsWithTag("slowDownArea"), p => p.transform.position.z > 2600).Length);
+		Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("slowDownArea"), strip => strip.transform.position.z < 2600);
 
 		Props.destroyAll();
 		Host.Run(Host.frameTime);
