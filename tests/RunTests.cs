@@ -156,22 +156,19 @@ public class RunTests : Game
 	{
 		StartRun();
 		CarControl control = Car.GetComponent<CarControl>();
-		Spawn(Props.speedUpPrefabs[0], 0, -5);
-		Steps(2);
-		Assert.True(control._IsSuperAcceleration);
-		Assert.True(Sound.speedUpAreaSound.isPlaying);
-		MoveCar(100);
-		Steps(2);
-		Assert.False(control._IsSuperAcceleration);
-		Assert.False(Sound.speedUpAreaSound.isPlaying);
-
-		Spawn(Props.slowDownPrefabs[0], 0, 95);
-		Steps(2);
-		Assert.True(control._IsSuperDeceleration);
-		Assert.True(Sound.slowDownAreaSound.isPlaying);
-		MoveCar(300);
-		Steps(2);
-		Assert.False(control._IsSuperDeceleration);
+		GameObject[] strips = { Props.speedUpPrefabs[0], Props.slowDownPrefabs[0] };
+		AudioSource[] sounds = { Sound.speedUpAreaSound, Sound.slowDownAreaSound };
+		for (int i = 0; i < 2; i++)
+		{
+			Spawn(strips[i], 0, Car.position.z - 5);
+			Steps(2);
+			Assert.True(i == 0 ? control._IsSuperAcceleration : control._IsSuperDeceleration);
+			Assert.True(sounds[i].isPlaying);
+			MoveCar(Car.position.z + 200);
+			Steps(2);
+			Assert.False(control._IsSuperAcceleration || control._IsSuperDeceleration);
+			Assert.False(sounds[i].isPlaying);
+		}
 		Assert.Equal("19, 20", Earned);
 	}
 
