@@ -85,8 +85,16 @@ public class RunTests : Game
 	}
 
 	[Fact]
-	public void RearEndingACarEndsTheRunWithSparkAndSound()
+	public void RearEndingACarEndsTheRunWithSparkAndSoundUnlessShielded()
 	{
+		StartRun();
+		JoyEvent.UseSheild = true;
+		Spawn(AICars[0], 0, 3).GetComponent<AI_power>().speed = 0;
+		Steps(2);
+		Assert.True(Is(GameState._currentState.GameStart));
+		Assert.Equal(0, Sound.carHurtSound.timesPlayed);
+
+		Fresh(1);
 		StartRun();
 		GameObject car = Spawn(AICars[0], 0, 3);
 		car.GetComponent<AI_power>().speed = 0;
