@@ -33,10 +33,12 @@ namespace UnityEngine
 		}
 
 		internal Vector3 min, max;
+		internal Rigidbody body;
 
-		// World-space bounds of the box, rotation included.
-		internal void Bounds()
+		// The rigidbody it hangs under and the world-space bounds of the box, rotation included, for this step.
+		internal void Refresh()
 		{
+			body = attachedRigidbody;
 			BoxCollider box = this as BoxCollider;
 			Vector3 half = box == null ? new Vector3(0.5f, 0.5f, 0.5f) : box.size / 2f;
 			Vector3 center = box == null ? transform.position : transform.position + transform.rotation * box.center;
@@ -95,7 +97,7 @@ namespace UnityEngine
 				if (g.activeInHierarchy)
 					foreach (Component c in g.components)
 						if (c is Collider && ((Collider)c).enabled && !c.destroyed) list.Add((Collider)c);
-			foreach (Collider c in list) c.Bounds();
+			foreach (Collider c in list) c.Refresh();
 			return list;
 		}
 
@@ -116,7 +118,7 @@ namespace UnityEngine
 				for (int j = i + 1; j < live.Count; j++)
 				{
 					Collider a = live[i], b = live[j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = a.body, rb = b.body;
 					if ((ra == null && rb == null) || ra == rb) continue;
 					if (!(a.min.x < b.max.x && b.min.x < a.max.x && a.min.y < b.max.y && b.min.y < a.max.y && a.min.z < b.max.z && b.min.z < a.max.z)) continue;
 					long key = a.id < b.id ? ((long)a.id << 32) | (uint)b.id : ((long)b.id << 32) | (uint)a.id;
@@ -147,7 +149,7 @@ namespace UnityEngine
 		static void Tell(Collider self, string message, object other)
 		{
 			Engine.SendTo(self.gameObject, message, other);
-			Rigidbody body = self.attachedRigidbody;
+			Rigidbody body = self.body;
 			if (body != null && body.gameObject != self.gameObject) Engine.SendTo(body.gameObject, message, other);
 		}
 
