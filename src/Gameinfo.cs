@@ -22,7 +22,7 @@ public class Gameinfo : MonoBehaviour {
 		achievement_title[4] = "Sleep without any anxiety [0/50]";
 		achievement_title[5] = "I can see it[0/5]";
 		achievement_title[6] = "see anything[0/20]";
-		achievement_title[25] = "oh,boy![0/10000]";
+		achievement_title[25] = "oh,boy![0/10000000]";
 		achievement_title[27] = "play!![0/120]";
 	}
 

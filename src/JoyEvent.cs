@@ -161,10 +161,9 @@ public class JoyEvent : MonoBehaviour
 
     private void InstGold(int value)
     {
-        // The integer Random.Range excludes its upper bound, so only goldsarr[0] to goldsarr[3]
-        // are ever picked, even though the array holds five slots.
-        int index = UnityEngine.Random.Range(0, 4);
-        int index2 = UnityEngine.Random.Range(0, 4);
+        // The integer Random.Range excludes its upper bound, so this picks any of the five slots.
+        int index = UnityEngine.Random.Range(0, 5);
+        int index2 = UnityEngine.Random.Range(0, 5);
         if (value == 1)
         {
             // Stretch 1 uses the fixed positions z 1150 and z 1350, which is the same as the

@@ -180,8 +180,9 @@ public class ObjColliderEvent : MonoBehaviour {
                             else//对方车型为大车
                             {
                                 // Small car grazed by a large one from ahead: always forced to a
-                                // light hit, and crashModel keeps its last value.
+                                // light hit.
                                 crashType = 1;
+                                crashModel = 1;
                             }       
                         }
                     }
@@ -322,6 +323,7 @@ public class ObjColliderEvent : MonoBehaviour {
                             else//对方车型为大车
                             {
                                 crashType = 1;
+                                crashModel = 2;
                             }
 
                         }

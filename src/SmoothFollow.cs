@@ -46,8 +46,10 @@ public class SmoothFollow : MonoBehaviour
             {
 
                 // Searched by name; the name must match the spawned instance, including the
-                // "(Clone)" suffix.
-                target = GameObject.Find("CameraCenter(Clone)").transform;
+                // "(Clone)" suffix. Until it exists the camera stays where it is.
+                GameObject center = GameObject.Find("CameraCenter(Clone)");
+                if (center != null)
+                    target = center.transform;
             }
             else
             {

@@ -250,9 +250,9 @@ public class SwitchAchevement : MonoBehaviour {
                 else
                 {
                     // The progress text is refreshed only on calls that grant nothing. For
-                    // example, with m = 2500 the text reads "oh,boy![2500/10000]".
-                    Gameinfo.m_gameinfo.achievement_title[25] = "oh,boy![" + m + "/10000]";
-                    PlayerPrefs.SetString("mission25text", "oh,boy![" + m + "/10000]");
+                    // example, with m = 2500 the text reads "oh,boy![2500/10000000]".
+                    Gameinfo.m_gameinfo.achievement_title[25] = "oh,boy![" + m + "/10000000]";
+                    PlayerPrefs.SetString("mission25text", "oh,boy![" + m + "/10000000]");
                     break;
                 }
                 break;

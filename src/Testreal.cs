@@ -17,7 +17,7 @@ public class Testreal : MonoBehaviour {
 		{
 			rtex = new RenderTexture(_texsize , _texsize , 16);
 			// HideAndDontSave keeps it out of the scene and from being unloaded, so it lives until
-			// destroyed by hand.
+			// destroyed by hand in OnDestroy.
 			rtex.hideFlags = HideFlags.HideAndDontSave;
 			rtex.isPowerOfTwo = true;
 			rtex.isCubemap = true;
@@ -30,5 +30,9 @@ public class Testreal : MonoBehaviour {
 		}
 		// Rerenders all six faces every frame.
 		_renderCamera.RenderToCubemap(rtex);
+	}
+
+	void OnDestroy () {
+		Destroy(rtex);
 	}
 }

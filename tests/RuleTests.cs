@@ -40,7 +40,7 @@ public class RuleTests : Game
 		Load();
 		PlayerPrefs.SetInt("MaxDistance", 2500);
 		SwitchAchevement.achevement(24);
-		Assert.Equal("oh,boy![2500/10000]", Gameinfo.m_gameinfo.achievement_title[25]);
+		Assert.Equal("oh,boy![2500/10000000]", Gameinfo.m_gameinfo.achievement_title[25]);
 		PlayerPrefs.SetInt("MaxDistance", 20000000);
 		SwitchAchevement.achevement(25);
 		Assert.Equal("24", Earned);
