@@ -181,7 +181,7 @@ public class ObjColliderEvent : MonoBehaviour {
                             {
                                 // Small car grazed by a large one from ahead: always forced to a
                                 // light hit.
-                                crashType = 1;
+                                crashType = crashType_light;
                                 crashModel = 1;
                             }       
                         }
@@ -192,19 +192,19 @@ public class ObjColliderEvent : MonoBehaviour {
                         {
                             if (isOtherLargeCar)//对方车型为大车
                             {
-                                crashType = 2;
+                                crashType = crashType_middling;
                                 crashModel = 3;
                                  ImpactEvent.m_impactevent.Triggervent(false);
                             }
                             else//对方车型为小车
                             {
                                 crashModel = 1;
-                                crashType = 2;
+                                crashType = crashType_middling;
                             }
                         }
                         else// 我的车型为小车
                         {
-                            crashType = 2;
+                            crashType = crashType_middling;
                             crashModel = 3;
                             ImpactEvent.m_impactevent.Triggervent(false);
                         }
@@ -218,11 +218,11 @@ public class ObjColliderEvent : MonoBehaviour {
                         if (!isOtherLargeCar)//对方车型为小车
                         {
                             crashModel = 1;
-                            crashType = 3;
+                            crashType = crashType_heavy;
                         }
                         else//对方车型为大车
                         {
-                            if (crashType == 1)
+                            if (crashType == crashType_light)
                             {
                                 
                                 // Centre gap on x against half the two box widths added together.
@@ -234,13 +234,13 @@ public class ObjColliderEvent : MonoBehaviour {
                                 if (x +_error< cX)//真的撞击到小车了
                                 {
                                     crashModel = 3;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                     ImpactEvent.m_impactevent.Triggervent(false);
                                 }
                                 else//只是刮了一下尾部
                                 {
                                     crashModel = 1;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                 }
                             }
                             else
@@ -254,7 +254,7 @@ public class ObjColliderEvent : MonoBehaviour {
                     {
                         if (!isOtherLargeCar)//对方车型为小车
                         {
-                            if (crashType == 1)
+                            if (crashType == crashType_light)
                             {
                                 float x = Mathf.Abs(other.gameObject.transform.position.x - this.gameObject.transform.position.x);
                                 float cX = other.gameObject.GetComponent<BoxCollider>().size.x / 2f +
@@ -262,13 +262,13 @@ public class ObjColliderEvent : MonoBehaviour {
                                 if (x + _error <cX)//真的撞击到小车了
                                 {
                                     crashModel = 3;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                     ImpactEvent.m_impactevent.Triggervent(false);
                                 }
                                 else//只是刮了一下尾部
                                 {
                                     crashModel = 1;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                 }
                             }
                             else
@@ -278,7 +278,7 @@ public class ObjColliderEvent : MonoBehaviour {
                         }
                         else//对方车型为大车
                         {
-                            if (crashType == 1)
+                            if (crashType == crashType_light)
                             {
                                 float x = Mathf.Abs(other.gameObject.transform.position.x - this.gameObject.transform.position.x);
                                 float cX = other.gameObject.GetComponent<BoxCollider>().size.x / 2f +
@@ -286,19 +286,19 @@ public class ObjColliderEvent : MonoBehaviour {
                                 if (x +_error< cX)//真的撞击到大车了
                                 {
                                     crashModel = 3;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                     ImpactEvent.m_impactevent.Triggervent(false);
                                 }
                                 else//只是刮了一下尾部
                                 {
                                     crashModel = 1;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                 }
                             }
                             else
                             {
                                 crashModel = 1;
-                                crashType = 1;
+                                crashType = crashType_light;
                             }
                         }
                     }
@@ -322,7 +322,7 @@ public class ObjColliderEvent : MonoBehaviour {
                             }
                             else//对方车型为大车
                             {
-                                crashType = 1;
+                                crashType = crashType_light;
                                 crashModel = 2;
                             }
 
@@ -334,19 +334,19 @@ public class ObjColliderEvent : MonoBehaviour {
                         {
                             if (isOtherLargeCar)//对方车型为大车
                             {
-                                crashType = 2;
+                                crashType = crashType_middling;
                                 crashModel = 3;
                                 ImpactEvent.m_impactevent.Triggervent(false);
                             }
                             else//对方车型为小车
                             {
-                                crashType = 3;
+                                crashType = crashType_heavy;
                                 crashModel = 2;
                             }
                         }
                         else// 我的车型为小车
                         {
-                            crashType = 2;
+                            crashType = crashType_middling;
                             crashModel = 3;
                             ImpactEvent.m_impactevent.Triggervent(false);
                         }
@@ -360,11 +360,11 @@ public class ObjColliderEvent : MonoBehaviour {
                         if (!isOtherLargeCar)//对方车型为小车
                         {
                             crashModel = 2;
-                            crashType =3;
+                            crashType = crashType_heavy;
                         }
                         else//对方车型为大车
                         {
-                            if (crashType == 1)
+                            if (crashType == crashType_light)
                             {
                                 float x = Mathf.Abs(other.gameObject.transform.position.x - this.gameObject.transform.position.x);
                                 float cX = other.gameObject.GetComponent<BoxCollider>().size.x / 2f +
@@ -372,13 +372,13 @@ public class ObjColliderEvent : MonoBehaviour {
                                 if (x + _error < cX)//真的撞击到小车了
                                 {
                                     crashModel = 3;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                     ImpactEvent.m_impactevent.Triggervent(false);
                                 }
                                 else//只是刮了一下尾部
                                 {
                                     crashModel = 2;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                 }
                             }
                             else
@@ -395,7 +395,7 @@ public class ObjColliderEvent : MonoBehaviour {
                     {
                         if (!isOtherLargeCar)//对方车型为小车
                         {
-                            if (crashType == 1)
+                            if (crashType == crashType_light)
                             {
                                 float x = Mathf.Abs(other.gameObject.transform.position.x - this.gameObject.transform.position.x);
                                 float cX = other.gameObject.GetComponent<BoxCollider>().size.x / 2f +
@@ -403,13 +403,13 @@ public class ObjColliderEvent : MonoBehaviour {
                                 if (x + _error < cX)//真的撞击到小车了
                                 {
                                     crashModel = 3;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                     ImpactEvent.m_impactevent.Triggervent(false);
                                 }
                                 else//只是刮了一下尾部
                                 {
                                     crashModel = 2;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                 }
                             }
                             else
@@ -420,7 +420,7 @@ public class ObjColliderEvent : MonoBehaviour {
                         }
                         else//对方车型为大车
                         {
-                            if (crashType == 1)
+                            if (crashType == crashType_light)
                             {
                                 float x = Mathf.Abs(other.gameObject.transform.position.x - this.gameObject.transform.position.x);
                                 float cX = other.gameObject.GetComponent<BoxCollider>().size.x / 2f +
@@ -431,20 +431,20 @@ public class ObjColliderEvent : MonoBehaviour {
                                 if (x + 0.4f <cX)//真的撞击到大车了
                                 {
                                     crashModel = 3;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                     ImpactEvent.m_impactevent.Triggervent(false);
                                 }
                                 else//只是刮了一下尾部
                                 {
                                     crashModel = 2;
-                                    crashType = 1;
+                                    crashType = crashType_light;
                                 }
                             }
                             else
                             {
                                 
                                 crashModel = 2;
-                                crashType = 1;
+                                crashType = crashType_light;
                             }
                         }
                     }
@@ -453,7 +453,7 @@ public class ObjColliderEvent : MonoBehaviour {
 
 
             // Sparks and sound only above a light hit, but playMove runs for every hit.
-            if (crashType > 1)
+            if (crashType > crashType_light)
             {
                 other.collider.gameObject.GetComponent<playAnimation>().playbumpHuohua();
                 soundControl.getInstance().playCarHurtSound();
@@ -463,7 +463,7 @@ public class ObjColliderEvent : MonoBehaviour {
 
 
            //用于连续碰撞次数的计数
-            if (crashType > 1)
+            if (crashType > crashType_light)
             {
                 if (isLargeCar)
                 {
