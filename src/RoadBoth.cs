@@ -57,7 +57,7 @@ public class RoadBoth : MonoBehaviour {
             JoyEvent.m_joyevent.InstantiateGoldAndManget(_bothTimes);
         }
     }
-    void BothRoadOne(int m_PreviousCarIndex_main, int m_PreviousCarIndex_assistant, int m_Previous500Index, int times)
+    void BothRoadOne(int m_PreviousRoadIndex_main, int m_PreviousRoadIndex_assistant, int m_Previous500Index, int times)
     {	if (_bothTimes == 0)
         {
             // Only the first layout is random; later ones step through the pool in turn.
@@ -67,20 +67,20 @@ public class RoadBoth : MonoBehaviour {
             {
                 _otherRan = 0;
             }
-            int _700MRan = random ;
+            int _500MIndex = random ;
 
             // Each layout covers 2500 units: main at 0, the 500M piece at +1000, the assistant
             // piece at +1500.
             OBJBuild.m_roadbuild.roadArr_main[random].position = new Vector3(0,0, 2500 *times);
             _Road_one = OBJBuild.m_roadbuild.roadArr_main[random];
 
-            OBJBuild.m_roadbuild.road500M[_700MRan].position = _Road_one.position +_Road_one.transform.TransformDirection(Vector3.forward * 1000);
+            OBJBuild.m_roadbuild.road500M[_500MIndex].position = _Road_one.position +_Road_one.transform.TransformDirection(Vector3.forward * 1000);
             OBJBuild.m_roadbuild.roadArr_assistant[_otherRan].position = _Road_one.position + _Road_one.transform.TransformDirection(Vector3.forward * 1500);
             _Road_two = OBJBuild.m_roadbuild.roadArr_assistant[_otherRan];
 
             _road_one_index = random;
             _road_two_index = _otherRan;
-            _road_500_index = _700MRan;
+            _road_500_index = _500MIndex;
 
             Isboth = false;
         }
@@ -88,26 +88,26 @@ public class RoadBoth : MonoBehaviour {
 	    {
             // The previous assistant index becomes the next main piece, so that piece is reused
             // where the main road now goes.
-            int m_previouscarindex_main = m_PreviousCarIndex_assistant;
+            int m_previousroadindex_main = m_PreviousRoadIndex_assistant;
 
-            int random = m_previouscarindex_main+1;
-            if (random >= OBJBuild.m_roadbuild.roadArr_assistant.Length)
+            int nextIndex = m_previousroadindex_main+1;
+            if (nextIndex >= OBJBuild.m_roadbuild.roadArr_assistant.Length)
             {
-                random = 0;
+                nextIndex = 0;
             }
-            int _700MRan = random;
+            int _500MIndex = nextIndex;
 
             //注意，有的路面是没有包含100M为单位的长度  所以没必要生成，直接变换其他的即可
-            OBJBuild.m_roadbuild.roadArr_main[m_previouscarindex_main].position = new Vector3(0, 0, 2500 * times);
-            _Road_one = OBJBuild.m_roadbuild.roadArr_main[m_previouscarindex_main];
+            OBJBuild.m_roadbuild.roadArr_main[m_previousroadindex_main].position = new Vector3(0, 0, 2500 * times);
+            _Road_one = OBJBuild.m_roadbuild.roadArr_main[m_previousroadindex_main];
 
-            OBJBuild.m_roadbuild.road500M[_700MRan].position = _Road_one.position + _Road_one.transform.TransformDirection(Vector3.forward * 1000);
-            OBJBuild.m_roadbuild.roadArr_assistant[random].position = _Road_one.position + _Road_one.transform.TransformDirection(Vector3.forward * 1500);
-            _Road_two = OBJBuild.m_roadbuild.roadArr_assistant[random];
+            OBJBuild.m_roadbuild.road500M[_500MIndex].position = _Road_one.position + _Road_one.transform.TransformDirection(Vector3.forward * 1000);
+            OBJBuild.m_roadbuild.roadArr_assistant[nextIndex].position = _Road_one.position + _Road_one.transform.TransformDirection(Vector3.forward * 1500);
+            _Road_two = OBJBuild.m_roadbuild.roadArr_assistant[nextIndex];
 
-            _road_one_index = m_previouscarindex_main;
-            _road_two_index = random;
-            _road_500_index = _700MRan;
+            _road_one_index = m_previousroadindex_main;
+            _road_two_index = nextIndex;
+            _road_500_index = _500MIndex;
 
             // Returning early leaves Isboth set, so layout runs again next frame; _bothTimes keeps
             // growing until the 500M index changes.
