@@ -10,7 +10,7 @@ public class speedlinectrl : MonoBehaviour {
 	#endregion	
 	#region global
 	#endregion
-	private float _TT;
+	private float _throttleTime;
 	void Start () {
 		if(m_type == mytype.singer)
 		{
@@ -19,14 +19,14 @@ public class speedlinectrl : MonoBehaviour {
 	}
 	
 	void LateUpdate () {
-		// Any touch counts as accelerating; _TT is the seconds held.
+		// Any touch counts as accelerating; _throttleTime is the seconds held.
 		if(Input.GetAxis("Vertical") > 0f || Input.touchCount > 0)
 		{
-			_TT += Time.deltaTime;
+			_throttleTime += Time.deltaTime;
 		}
 		else if(Input.GetAxis("Vertical") <= 0)
 		{
-			_TT = 0f;
+			_throttleTime = 0f;
 		}
 		switch (m_type)
 		{
@@ -34,8 +34,8 @@ public class speedlinectrl : MonoBehaviour {
 				if(GameState.m_currentState == GameState._currentState.GameStart)
 				{
 					// Lines start showing after 3 s of acceleration.
-					if(_TT > 3f)
-						StartCoroutine(CCC());
+					if(_throttleTime > 3f)
+						StartCoroutine(FadeInLines());
 					else
 					{
 						mat.SetFloat("_alpha"  ,  0f);
@@ -51,8 +51,8 @@ public class speedlinectrl : MonoBehaviour {
 			case mytype.global:
 				if(GameState.m_currentState == GameState._currentState.GameStart)
 				{
-					if(_TT > 3f)
-						Shader.SetGlobalFloat("_GlobalAlpha"  ,  Mathf.Lerp(0f , 2f , _TT-3f));
+					if(_throttleTime > 3f)
+						Shader.SetGlobalFloat("_GlobalAlpha"  ,  Mathf.Lerp(0f , 2f , _throttleTime-3f));
 					else
 					{
 						Shader.SetGlobalFloat("_GlobalAlpha"  ,  0f);
@@ -65,11 +65,11 @@ public class speedlinectrl : MonoBehaviour {
 				break;
 		}
 	}
-	IEnumerator CCC()
+	IEnumerator FadeInLines()
 	{
 		yield return new WaitForSeconds(1);
 		// The int overload returns -10 to 9.
 		mat.SetFloat("_randomValue" , Random.Range(-10 , 10));
-		mat.SetFloat("_alpha"  ,  Mathf.Lerp(0f , 2f , _TT-3f));
+		mat.SetFloat("_alpha"  ,  Mathf.Lerp(0f , 2f , _throttleTime-3f));
 	}
 }
