@@ -141,19 +141,19 @@ public class JoyEvent : MonoBehaviour
 
     public void DestroyAnything()
     {
-        GameObject[] array = GameObject.FindGameObjectsWithTag("goldroot");
-        int num = 0;
-        while (num < array.Length)
+        GameObject[] goldRoots = GameObject.FindGameObjectsWithTag("goldroot");
+        int i = 0;
+        while (i < goldRoots.Length)
         {
-            UnityEngine.Object.Destroy(array[num]);
-            num++;
+            UnityEngine.Object.Destroy(goldRoots[i]);
+            i++;
         }
-        GameObject[] array2 = GameObject.FindGameObjectsWithTag("citie");
-        int num2 = 0;
-        while (num2 < array2.Length)
+        GameObject[] magnets = GameObject.FindGameObjectsWithTag("citie");
+        int j = 0;
+        while (j < magnets.Length)
         {
-            UnityEngine.Object.Destroy(array2[num2]);
-            num2++;
+            UnityEngine.Object.Destroy(magnets[j]);
+            j++;
         }
         UIHUD._UIHUD.hideMagNet();
         UIHUD._UIHUD.clearFog();
@@ -175,8 +175,8 @@ public class JoyEvent : MonoBehaviour
         {
             // Stretch n is placed 2500 units further than stretch 1, so stretch 3 gets coin groups
             // at z 3150 and 3350.
-            UnityEngine.Object.Instantiate(JoyEvent.m_joyevent.goldsarr[index], new Vector3(0f, 0.8f, (float)(1150 + 2500 * (value - 1))), Quaternion.identity);
-            UnityEngine.Object.Instantiate(JoyEvent.m_joyevent.goldsarr[index2], new Vector3(0f, 0.8f, (float)(1350 + 2500 * (value - 1))), Quaternion.identity);
+            UnityEngine.Object.Instantiate(JoyEvent.m_joyevent.goldsarr[index], new Vector3(0f, 0.8f, 1150 + 2500 * (value - 1)), Quaternion.identity);
+            UnityEngine.Object.Instantiate(JoyEvent.m_joyevent.goldsarr[index2], new Vector3(0f, 0.8f, 1350 + 2500 * (value - 1)), Quaternion.identity);
         }
     }
 
@@ -184,20 +184,20 @@ public class JoyEvent : MonoBehaviour
     {
         // This gives a value from 0 to 98, so a magnet spawns unless the roll is 0, which is 98
         // chances in 99.
-        int num = UnityEngine.Random.Range(0, 99);
+        int roll = UnityEngine.Random.Range(0, 99);
         // The lane offset is an integer from -4 to 3.
         int x = UnityEngine.Random.Range(-4, 4);
-        if (num > 0)
+        if (roll > 0)
         {
             if (value == 1)
             {
-                UnityEngine.Object.Instantiate(JoyEvent.m_joyevent._Magnet, new Vector3((float)x, 2.4f, 1020f), Quaternion.identity);
+                UnityEngine.Object.Instantiate(JoyEvent.m_joyevent._Magnet, new Vector3(x, 2.4f, 1020f), Quaternion.identity);
             }
             else
             {
                 // The magnet sits at z 1020 + 2500 × (n − 1), so it comes 130 units before the
                 // first coin group of its stretch.
-                UnityEngine.Object.Instantiate(JoyEvent.m_joyevent._Magnet, new Vector3((float)x, 2.4f, (float)(1020 + 2500 * (value - 1))), Quaternion.identity);
+                UnityEngine.Object.Instantiate(JoyEvent.m_joyevent._Magnet, new Vector3(x, 2.4f, 1020 + 2500 * (value - 1)), Quaternion.identity);
             }
         }
     }
