@@ -5,7 +5,7 @@ public class NineGame : MonoBehaviour
     private void Start()
     {
         // The scene named "load" opens two seconds after this splash screen starts.
-        base.Invoke("goLoad", 2f);
+        Invoke("goLoad", 2f);
     }
 
     private void goLoad()

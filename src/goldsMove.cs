@@ -21,7 +21,7 @@ public class goldsMove : MonoBehaviour {
 
 			// The coin's moving flag is copied from JoyEvent.isadd at the moment it enters, and is
 			// not updated while it stays inside.
-			other.collider.gameObject.GetComponent<testGold>().isMove = JoyEvent.isadd?true:false;
+			other.collider.gameObject.GetComponent<testGold>().isMove = JoyEvent.isadd;
 		}
 	}
 }
