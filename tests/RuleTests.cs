@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules that a run rests on: achievement tiers, hit grading, road and prop steps, combos and traffic.</summary>
 public class RuleTests : Game
 {
 	[Fact]

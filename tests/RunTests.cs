@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2 to 13: a run on the road.</summary>
+/// <summary>A run on the road.</summary>
 public class RunTests : Game
 {
 	[Fact]

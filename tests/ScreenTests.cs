@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 14 to 25: achievements, shop, and the screens and effects beside the run.</summary>
+/// <summary>Achievements, shop, and the screens and effects beside the run.</summary>
 public class ScreenTests : Game
 {
 	[Fact]
