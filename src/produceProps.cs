@@ -269,7 +269,7 @@ public class produceProps : MonoBehaviour {
 				roadNumber = Random.Range(1,4);//道路1-3
 				produceAICar.getInstance().specailLocation = roadNumber;
 				// Road lanes 1, 2, 3 map to x = -5, 0, 5.
-				Instantiate(speedUpPrefabs[index2],new Vector3((roadNumber * 5 - 10),0.1f,player.position.z + 80+356+50),Quaternion.Euler(0, 0, 0));
+				Instantiate(speedUpPrefabs[index2],new Vector3((roadNumber * 5 - 10),0.1f,player.position.z + 80+356+50),Quaternion.identity);
 			}
 			break;
 		case 1://减速条
@@ -291,7 +291,7 @@ public class produceProps : MonoBehaviour {
 			{
 				roadNumber = Random.Range(1,4);//道路1-3
 				produceAICar.getInstance().specailLocation = roadNumber;
-				Instantiate(slowDownPrefabs[index2],new Vector3((roadNumber * 5 - 10),0.1f,player.position.z + 80+356+50),Quaternion.Euler(0, 0, 0));
+				Instantiate(slowDownPrefabs[index2],new Vector3((roadNumber * 5 - 10),0.1f,player.position.z + 80+356+50),Quaternion.identity);
 
 			}
 			break;
@@ -306,7 +306,7 @@ public class produceProps : MonoBehaviour {
 					produceAICar.getInstance().specailLocation = roadNumber;
 					UIHUD._UIHUD.showBarAlert(0);
 					isObstacle = true;
-					target = (GameObject)Instantiate(obstaclePrefabs[0],new Vector3(-5,0.1f,player.position.z + 80+356+50),Quaternion.Euler(0, 0, 0));
+					target = (GameObject)Instantiate(obstaclePrefabs[0],new Vector3(-5,0.1f,player.position.z + 80+356+50),Quaternion.identity);
 					
 				}
 				else
@@ -314,7 +314,7 @@ public class produceProps : MonoBehaviour {
 					produceAICar.getInstance().specailLocation = roadNumber+1;
 					UIHUD._UIHUD.showBarAlert(2);
 					isObstacle = true;
-					target = (GameObject)Instantiate(obstaclePrefabs[1],new Vector3(5,0.1f,player.position.z + 80+356+50),Quaternion.Euler(0, 0, 0));
+					target = (GameObject)Instantiate(obstaclePrefabs[1],new Vector3(5,0.1f,player.position.z + 80+356+50),Quaternion.identity);
 				}
 			}
 			break;
@@ -350,14 +350,14 @@ public class produceProps : MonoBehaviour {
 				break;
 
 			}
-			Instantiate(twoBarrierPrefabs[index2],new Vector3(roadTWOCount,0,player.position.z + 80),Quaternion.Euler(0, 0, 0));
+			Instantiate(twoBarrierPrefabs[index2],new Vector3(roadTWOCount,0,player.position.z + 80),Quaternion.identity);
 
 			break;
 		case 5://U字形路障
 			int roadTHREENumber = Random.Range(0,3);
 			// Index 0 to 2 reads twoBarrierPrefabs, so that array needs at least three entries
 			// here.
-			Instantiate(twoBarrierPrefabs[roadTHREENumber],new Vector3(0,0,player.position.z + 80),Quaternion.Euler(0, 0, 0));
+			Instantiate(twoBarrierPrefabs[roadTHREENumber],new Vector3(0,0,player.position.z + 80),Quaternion.identity);
 			break;
 		}
 	}
