@@ -113,10 +113,10 @@ public class ObjColliderEvent : MonoBehaviour {
         {
 
 
-          bool isOtherLargeCar=(other.collider.gameObject.transform.parent).GetComponent<AI_power>().isLargeCar;
-          (other.collider.gameObject.transform.parent).GetComponent<AI_power>().isPlayerHit = true;//AI车状态为被撞击状态 屏蔽停顿效果
+          bool isOtherLargeCar=other.collider.gameObject.transform.parent.GetComponent<AI_power>().isLargeCar;
+          other.collider.gameObject.transform.parent.GetComponent<AI_power>().isPlayerHit = true;//AI车状态为被撞击状态 屏蔽停顿效果
           // selfX counts from 1; the UI takes it from 0.
-          m_selfx = (other.collider.gameObject.transform.parent).GetComponent<AIMove>().selfX - 1;
+          m_selfx = other.collider.gameObject.transform.parent.GetComponent<AIMove>().selfX - 1;
 
           if (isCollision)
           {

@@ -48,7 +48,7 @@ public class UIBuyCoins : MonoBehaviour {
 	//刷新金币数目的ui显示
 	void refreshGoldLabel(int num){
 		UILabel label = UIEvent.m_UIevent.UI_arr[2].transform.Find("Sprite_Gold/Label_GoldNum").GetComponent<UILabel>();
-		label.text = string.Empty + Gameinfo.m_gameinfo.LoadMoney();
+		label.text = Gameinfo.m_gameinfo.LoadMoney().ToString();
 	}
 
 	//点击购买金币的按钮
